@@ -1,0 +1,9 @@
+namespace NCMB.Internal
+{
+	internal enum ConnectType{
+		GET,
+		POST,
+		PUT,
+		DELETE
+	}
+}
