@@ -50,7 +50,8 @@ public class QuickRanking : MonoBehaviour
         var text = "";
         for (int i = 0; i < rankList.Count; i++)
         {
-            text += (i + 1) + ". " + rankList[i]["name"] + " " + Convert.ToInt32(rankList[i]["score"]).ToString("D3") + "\n";
+            if (i > 0) { text += "\n"; }
+            text += (i + 1) + ". " + rankList[i]["name"] + " " + Convert.ToInt32(rankList[i]["score"]).ToString("D3");
         }
         return text;
     }
