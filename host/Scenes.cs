@@ -13,6 +13,9 @@ public static class Scenes
         var chip = Obj("CharChip", 0, 0, null, "");
         chip.AddComponent<CharChip>();
         Resources.Add("Prefabs/CharChip", chip);
+        var hikki = Box("Hikki", "Hikki", 0, 0, null, 0.16f, 0.16f);
+        hikki.AddComponent<Game_HikkiCtrl>().Chr = Arts("hikki", 6);
+        Resources.Add("Prefabs/Hikki", hikki);
 
         Engine.AddScene("rogo", () =>
         {
@@ -26,11 +29,28 @@ public static class Scenes
             Sound();
             Obj("Copyright", 0, -2.8f, null, null).AddComponent<Text>();
             var b = Obj("Buttons", 0, 0, null, null).AddComponent<Title_ButtonCtrl>().transform;
-            Button("Start", "Button_Start", 0, -0.4f, b, 1.6f);
-            Button("Ranking", "Button_Ranking", 0, -1f, b, 1.6f);
-            Button("Manual", "Button_Manual", 0, -1.6f, b, 1.6f);
-            Button("STest", "Button_STest", 0, -2.2f, b, 1.6f);
-            Button("Chara", "Untagged", 0.6f, 0.8f, null, 0.4f).AddComponent<Title_PrivacyLink>();
+            Box("Start", "Button_Start", 0, -0.4f, b, 1.6f, 0.4f);
+            Box("Ranking", "Button_Ranking", 0, -1f, b, 1.6f, 0.4f);
+            Box("Manual", "Button_Manual", 0, -1.6f, b, 1.6f, 0.4f);
+            Box("STest", "Button_STest", 0, -2.2f, b, 1.6f, 0.4f);
+            Box("Chara", "Untagged", 0.6f, 0.8f, null, 0.4f, 0.4f).AddComponent<Title_PrivacyLink>();
+        });
+        Engine.AddScene("game", () =>
+        {   //マス目は x -0.96〜0.96、y -1.68〜1.52（0.16 刻み）、壁はその外
+            Fade(1);
+            Sound();
+            Obj("backg", 0, 0, null, "backg").AddComponent<Game_FinishJudge>();
+            CharText("CharParent_ScoreNC", -0.96f, 1.84f);
+            CharText("CharParent_Score", -0.48f, 1.84f);
+            CharText("CharParent_CountD", 0, 0);
+            Obj("HikkiParent", 0, 0, null, null).AddComponent<Game_HikkiBorn>();
+            Box("Room", "Room", 0, 0, null, 0.16f, 0.16f).AddComponent<Game_RoomWarp>().Chr = Arts("room", 3);
+            Box("Pit", "SparkP", 0, 0, null, 0.16f, 0.16f).AddComponent<Game_RoomWarp>().Chr = Arts("pit", 3);
+            Obj("Life", 0.16f, 1.84f, null, "life");
+            Box("WallL", "Spark", -1.12f, -0.08f, null, 0.16f, 3.68f).AddComponent<Game_WallDraw>().Chr = Arts("wall", 3);
+            Box("WallR", "Spark", 1.12f, -0.08f, null, 0.16f, 3.68f).AddComponent<Game_WallDraw>().Chr = Arts("wall", 3);
+            Box("WallB", "Spark", 0, -1.84f, null, 2.4f, 0.16f).AddComponent<Game_WallDraw>().Chr = Arts("wall", 3);
+            Box("WallT", "Spark", 0, 1.68f, null, 2.4f, 0.16f).AddComponent<Game_WallDraw>().Chr = Arts("wall", 3);
         });
         Engine.AddScene("submit", () =>
         {
@@ -41,7 +61,7 @@ public static class Scenes
             Obj("YourScore", 0, 0.6f, null, null).AddComponent<Text>();
             Obj("NameSpace", 0, 0, null, "namespace").AddComponent<InputField>();
             var b = Obj("Buttons", 0, 0, null, null).AddComponent<Submit_ButtonCtrl>().transform;
-            Button("OK", "Button_OK", 0, -1.2f, b, 0.8f);
+            Box("OK", "Button_OK", 0, -1.2f, b, 0.8f, 0.4f);
             Obj("Send", 0.6f, -0.6f, null, "send").AddComponent<Submit_NameSend>();
         });
         Engine.AddScene("ranking", RankingOrManual);
@@ -56,13 +76,13 @@ public static class Scenes
             CharText("CharParent_BGMTrack", 0.96f, 0.4f);
             CharText("CharParent_SETrack", 0.96f, -0.4f);
             var b = Obj("Buttons", 0, 0, null, null).AddComponent<STest_ButtonCtrl>().transform;
-            Button("BPrev", "Button_BPrev", -0.6f, 0.8f, b, 0.4f);
-            Button("BPlay", "Button_BPlay", 0, 0.8f, b, 0.4f);
-            Button("BNext", "Button_BNext", 0.6f, 0.8f, b, 0.4f);
-            Button("SPrev", "Button_SPrev", -0.6f, 0f, b, 0.4f);
-            Button("SPlay", "Button_SPlay", 0, 0f, b, 0.4f);
-            Button("SNext", "Button_SNext", 0.6f, 0f, b, 0.4f);
-            Button("OK", "Button_OK", 0, -1.2f, b, 0.8f);
+            Box("BPrev", "Button_BPrev", -0.6f, 0.8f, b, 0.4f, 0.4f);
+            Box("BPlay", "Button_BPlay", 0, 0.8f, b, 0.4f, 0.4f);
+            Box("BNext", "Button_BNext", 0.6f, 0.8f, b, 0.4f, 0.4f);
+            Box("SPrev", "Button_SPrev", -0.6f, 0f, b, 0.4f, 0.4f);
+            Box("SPlay", "Button_SPlay", 0, 0f, b, 0.4f, 0.4f);
+            Box("SNext", "Button_SNext", 0.6f, 0f, b, 0.4f, 0.4f);
+            Box("OK", "Button_OK", 0, -1.2f, b, 0.8f, 0.4f);
         });
         Engine.AddScene("SampleScoreBoard", () =>
         {
@@ -97,11 +117,19 @@ public static class Scenes
         return o;
     }
 
-    static GameObject Button(string name, string tag, float x, float y, Transform parent, float w)
+    static Sprite[] Arts(string name, int n)
+    {
+        var a = new Sprite[n];
+        for (int i = 0; i < n; i++) { a[i] = Art(name + i); }
+        return a;
+    }
+
+    //タップや接触の当たり判定を持つ絵
+    static GameObject Box(string name, string tag, float x, float y, Transform parent, float w, float h)
     {
         var o = Obj(name, x, y, parent, name.ToLower());
         o.tag = tag;
-        o.AddComponent<BoxCollider2D>().size = new Vector2(w, 0.4f);
+        o.AddComponent<BoxCollider2D>().size = new Vector2(w, h);
         return o;
     }
 

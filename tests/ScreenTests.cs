@@ -19,6 +19,7 @@ public class ScreenTests
     }
 
     [Theory]
+    [InlineData("Start", "game")]
     [InlineData("Ranking", "ranking")]
     [InlineData("Manual", "manual")]
     [InlineData("STest", "stest")]
