@@ -7,7 +7,6 @@ using UnityEngine.UI;
 
 public class Submit_NameSend : MonoBehaviour {
     private bool submitf;
-    private string name;
 
     private InputField nameIF;
     private Text yscoreT;
@@ -31,8 +30,7 @@ public class Submit_NameSend : MonoBehaviour {
     {
 		if (submitf == false) {
             submitf = true;
-            name = nameIF.text;
-            rankQR.SaveRanking(name,Game_FinishJudge.score,null);
+            rankQR.SaveRanking(nameIF.text,Game_FinishJudge.score,null);
         }
     }
 }
