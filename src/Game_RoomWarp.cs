@@ -43,15 +43,15 @@ public class Game_RoomWarp : MonoBehaviour
 
     public void StartWarp()
     {
-        int MaxX;
-        int MaxY;
+        int nextX;
+        int nextY;
         do
         {
-            MaxX = Random.Range(-6, 7) * 16;
-            MaxY = Random.Range(-11, 10) * 16 + 8;
-        } while ((Mathf.Abs(MaxX) < 24 || Mathf.Abs(MaxY - 8) < 24) || (Mathf.Abs(MaxX) < 24 || Mathf.Abs(MaxY - 8) < 24));
-        rmx = MaxX;
-        rmy = MaxY;
+            nextX = Random.Range(-6, 7) * 16;
+            nextY = Random.Range(-11, 10) * 16 + 8;
+        } while (Mathf.Abs(nextX) < 24 || Mathf.Abs(nextY - 8) < 24);
+        rmx = nextX;
+        rmy = nextY;
         // 30 frames of half-transparent cooldown, during which creatures can't score here.
         rmw = 30;
         this.transform.position = new Vector3(rmx * (100 / 10000f), rmy * (100 / 10000f), 0f);
